@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+using Logic;
+
+namespace WELVINEX
+{
+    public class Program
+    {
+        static void Main()
+        {
+            try
+            {
+                // Any exception escaping the form ends the application without a message.
+                Application.Run(new Form_Main());
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
