@@ -332,6 +332,7 @@ using System.Runtime.CompilerServices;
 
         private void CreateThumbnail(string filename)
         {
+            filename = filename.Replace('\\', Path.DirectorySeparatorChar);
             Image img = Image.FromFile(filename + "_original");
             int height, width;
 

@@ -22,7 +22,7 @@ using System.Threading;
         {
             Logging.LogInfo("CLEAN", "Starting cleaning procedure");
             // odmazava soubory ktere tam zapomenou klienti..
-            DirectoryInfo di = new DirectoryInfo(Path + "\\Media" + "\\Image");
+            DirectoryInfo di = new DirectoryInfo(Path + "\\media" + "\\image");
             System.IO.FileInfo[] Files = di.GetFiles();
 
             foreach (System.IO.FileInfo fi in Files)
@@ -37,7 +37,7 @@ using System.Threading;
                 }
             }
 
-            di = new DirectoryInfo(Path + "\\Media" + "\\Video");
+            di = new DirectoryInfo(Path + "\\media" + "\\video");
             Files = di.GetFiles();
 
             foreach (System.IO.FileInfo fi in Files)
@@ -51,7 +51,7 @@ using System.Threading;
                 }
             }
 
-            di = new DirectoryInfo(Path + "\\Media" + "\\Temp");
+            di = new DirectoryInfo(Path + "\\media" + "\\temp");
             Files = di.GetFiles();
 
             foreach (System.IO.FileInfo fi in Files)

@@ -215,9 +215,9 @@ namespace WELVINEX
             proc1.Exited += new EventHandler(proc_Exited);
             proc1.OutputDataReceived += new DataReceivedEventHandler(proc_OutputDataReceived);
             proc1.ErrorDataReceived += new DataReceivedEventHandler(proc_ErrorDataReceived);
-            proc1.StartInfo.FileName = ".\\glitch\\php.exe";
+            proc1.StartInfo.FileName = Path.Combine(".", "glitch", "php.exe");
             // v nestesti existuje jeste mensi level glitche, kertej ale nekdy zpusobuje sprasene konverze..
-            proc1.StartInfo.Arguments = " -q glitch\\glitch_nsa.php \"" + fi.Filename + "\"";
+            proc1.StartInfo.Arguments = " -q \"glitch\\glitch_nsa.php\" \"" + fi.Filename + "\"";
             proc1.StartInfo.UseShellExecute = false;
             proc1.StartInfo.RedirectStandardOutput = true;
             proc1.StartInfo.RedirectStandardError = true;
@@ -252,11 +252,11 @@ namespace WELVINEX
                     proc1.Exited += new EventHandler(proc_Exited);
                     proc1.OutputDataReceived += new DataReceivedEventHandler(proc_OutputDataReceived);
                     proc1.ErrorDataReceived += new DataReceivedEventHandler(proc_ErrorDataReceived);
-                    proc1.StartInfo.FileName = ".\\glitch\\php.exe";
+                    proc1.StartInfo.FileName = Path.Combine(".", "glitch", "php.exe");
                     // v nestesti existuje jeste mensi level glitche, kertej ale nekdy zpusobuje sprasene konverze..
                     if (glitchLevel == 2)
-                        proc1.StartInfo.Arguments = " -q glitch\\glitch_nsa.php \"" + fi.Filename + "\"";
-                    else proc1.StartInfo.Arguments = " -q glitch\\glitch_nsa_safe.php \"" + fi.Filename + "\"";
+                        proc1.StartInfo.Arguments = " -q \"glitch\\glitch_nsa.php\" \"" + fi.Filename + "\"";
+                    else proc1.StartInfo.Arguments = " -q \"glitch\\glitch_nsa_safe.php\" \"" + fi.Filename + "\"";
                     proc1.StartInfo.UseShellExecute = false;
                     proc1.StartInfo.RedirectStandardOutput = true;
                     proc1.StartInfo.RedirectStandardError = true;

@@ -554,6 +554,13 @@ namespace WELVINEX
                 this.Hide();
             }
 
+            // In autostart the Bluetooth side starts at once; its device-found event moves stage 1 on.
+            if (autostart && bt != null)
+            {
+                bt.Monitor();
+                bt.Start();
+            }
+
             string errors = "";
             bool err = false;
 

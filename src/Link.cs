@@ -18,12 +18,24 @@ namespace WELVINEX
 
         public static bool Exists(Environment.SpecialFolder folder, string LinkPathName)
         {
-            return Exists(Environment.GetFolderPath(folder), LinkPathName);
+            return Exists(FolderPath(folder), LinkPathName);
         }
 
         public static void Update(Environment.SpecialFolder folder, string TargetPathName, string LinkPathName, bool install, string arguments, string relpath)
         {
-            Update(Environment.GetFolderPath(folder), TargetPathName, LinkPathName, install, arguments, relpath);
+            Update(FolderPath(folder), TargetPathName, LinkPathName, install, arguments, relpath);
+        }
+
+        /// <summary>
+        /// Where the system names no such folder (Mono on Linux has no Startup folder), the desktop's
+        /// autostart folder under the user's configuration folder stands in for it.
+        /// </summary>
+        private static string FolderPath(Environment.SpecialFolder folder)
+        {
+            string path = Environment.GetFolderPath(folder);
+            if (path.Length == 0)
+                path = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart")).FullName;
+            return path;
         }
 
         public static void Update(string DirectoryPath, string TargetPathName, string LinkPathName, bool Create, string Arguments, string RelPath)

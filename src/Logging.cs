@@ -10,6 +10,11 @@ namespace WELVINEX
         static StreamWriter sw;
         static bool fileOK;
 
+        public static string Filename
+        {
+            get { return filename; }
+        }
+
         public delegate void GUILoggerEventHandler(char type, string sender, string msg);
         static event GUILoggerEventHandler logEntryHandlers;
 
@@ -32,6 +37,7 @@ namespace WELVINEX
             logEntryHandlers += new GUILoggerEventHandler(Logging_GuiAddLogEntry);
             try
             {
+                CleanTheMess();
                 sw = new StreamWriter(filename, true);
                 fileOK = true;
                 return true;
@@ -103,9 +109,21 @@ namespace WELVINEX
             logEntryHandlers('i', sender, msg);
         }
 
+        /// <summary>
+        /// Starts the log file anew once it has grown past the size chosen in settings; LogSize indexes
+        /// 32K, 128K, 512K, 1M and 10M, and a larger index means the largest.
+        /// </summary>
         public static bool CleanTheMess()
         {
-            return true;
+            long[] sizes = { 32 * 1024, 128 * 1024, 512 * 1024, 1024 * 1024, 10 * 1024 * 1024 };
+            long limit = sizes[Math.Min(Settings.UserSettings.LogSize, sizes.Length - 1)];
+            System.IO.FileInfo log = new System.IO.FileInfo(filename);
+            if (log.Exists && log.Length > limit)
+            {
+                log.Delete();
+                return true;
+            }
+            return false;
         }
     }
 }

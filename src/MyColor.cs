@@ -1,6 +1,6 @@
 namespace WELVINEX
 {
-using Settings;
+using static Settings;
 
     class MyColor
     {
