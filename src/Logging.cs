@@ -12,6 +12,7 @@ namespace WELVINEX
 
         public static string Filename
         {
+            set { filename = value; }
             get { return filename; }
         }
 
