@@ -92,21 +92,19 @@ namespace WELVINEX.Tests
         [Fact]
         public void WithoutARadioTheDeviceIsReportedMissing()
         {
-            string port = Environment.GetEnvironmentVariable("OBEX_PORT");
-            Environment.SetEnvironmentVariable("OBEX_PORT", null);
-            try
+            // On the main window's UI thread, so its radio check can't see the variable unset.
+            Harness.OnUi(program.Main, () =>
             {
+                string port = Environment.GetEnvironmentVariable("OBEX_PORT");
+                Environment.SetEnvironmentVariable("OBEX_PORT", null);
                 var bt = new BlueTooth();
+                Environment.SetEnvironmentVariable("OBEX_PORT", port);
                 bool? reported = null;
                 bt.BTDeviceInfoChange += found => reported = found;
                 bt.Start();
                 Assert.False(bt.BtDeviceFound);
                 Assert.False(reported);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("OBEX_PORT", port);
-            }
+            });
         }
     }
 }
