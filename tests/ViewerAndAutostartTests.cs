@@ -23,6 +23,7 @@ namespace WELVINEX.Tests
             Settings.UserSettings.FlashStyle = "Mozaic";
             Settings.UserSettings.Autostart = false;
             Settings.UserSettings.AutoLoadSessionId = -1;
+            Settings.Save();
         }
 
         private void ClickRunFlash()
