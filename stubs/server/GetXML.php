@@ -1,11 +1,7 @@
 <?php
 require __DIR__ . '/common.php';
 
-$user = authenticate();
-if ($user === null) {
-    echo 'false';
-    exit;
-}
+$user = authenticate() ?? refuse();
 $uploads = uploads();
 $mine = count(array_keys($uploads, $user[0], true));
 $total = count($uploads);

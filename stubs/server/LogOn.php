@@ -1,11 +1,7 @@
 <?php
 require __DIR__ . '/common.php';
 
-$user = authenticate();
-if ($user === null) {
-    echo 'false';
-    exit;
-}
+$user = authenticate() ?? refuse();
 xml_response([['ServerStatics', [
     'ServerName' => SERVER_NAME,
     'ServerLocation' => SERVER_LOCATION,

@@ -4,8 +4,7 @@ require __DIR__ . '/common.php';
 $user = authenticate();
 $type = strtolower($_GET['type'] ?? '');
 if ($user === null || !preg_match('/^[a-z0-9]+$/', $type) || !isset($_FILES['file'])) {
-    echo 'false';
-    exit;
+    refuse();
 }
 $kind = media_kind($type);
 @mkdir(upload_dir() . "/$kind/glitch", 0777, true);

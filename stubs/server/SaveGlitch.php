@@ -5,8 +5,7 @@ $user = authenticate();
 $type = strtolower($_GET['type'] ?? '');
 $name = basename($_FILES['file']['name'] ?? '');
 if ($user === null || !preg_match('/^[0-9]{7}\.' . preg_quote($type, '/') . '$/', $name)) {
-    echo 'false';
-    exit;
+    refuse();
 }
 $kind = media_kind($type);
 @mkdir(upload_dir() . "/$kind/glitch", 0777, true);

@@ -27,6 +27,13 @@ function authenticate()
     return null;
 }
 
+/** Answers a refused request, as the gallery does, and ends it. */
+function refuse()
+{
+    echo 'false';
+    exit;
+}
+
 /** The stored uploads, path => login. */
 function uploads()
 {
