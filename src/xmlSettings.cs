@@ -52,11 +52,8 @@ namespace WELVINEX
             public UserSettingsRow AddUserSettingsRow(int BGColor, int LogSize, int BGImageId, int MediaShowed, bool LogErrors, bool LogWarnings, bool LogInformations,
                                                       int DesignId, bool Autostart, bool StartInTray, int AutoLoadSessionId, bool AutostartFlash, string FlashStyle)
             {
-                UserSettingsRow row = (UserSettingsRow)NewRow();
-                row.ItemArray = new object[] { BGColor, LogSize, BGImageId, MediaShowed, LogErrors, LogWarnings, LogInformations,
-                                               DesignId, Autostart, StartInTray, AutoLoadSessionId, AutostartFlash, FlashStyle };
-                Rows.Add(row);
-                return row;
+                return (UserSettingsRow)Rows.Add(BGColor, LogSize, BGImageId, MediaShowed, LogErrors, LogWarnings, LogInformations,
+                                                 DesignId, Autostart, StartInTray, AutoLoadSessionId, AutostartFlash, FlashStyle);
             }
 
             protected override Type GetRowType()
@@ -101,10 +98,7 @@ namespace WELVINEX
 
             public ServerSessionsRow AddServerSessionsRow(string Name, string User, string Pass, string Address)
             {
-                ServerSessionsRow row = (ServerSessionsRow)NewRow();
-                row.ItemArray = new object[] { Name, User, Pass, Address };
-                Rows.Add(row);
-                return row;
+                return (ServerSessionsRow)Rows.Add(Name, User, Pass, Address);
             }
 
             protected override Type GetRowType()
