@@ -201,7 +201,6 @@ namespace WELVINEX
 						this.comboBoxAutostart.Items.Add(this.textBoxSessionName.Text);
 					}
 					Settings.Save();
-					this.textBoxSessionAddress.Text = "http://";
 					this.textBoxSessionName.Text = "";
 					this.textBoxSessionPassword.Text = "";
 					this.textBoxSessionUsername.Text = "";

@@ -46,7 +46,6 @@ namespace WELVINEX.Tests
                 Control<TextBox>(f, "textBoxSessionName").Text = name;
                 Control<TextBox>(f, "textBoxSessionUsername").Text = user;
                 Control<TextBox>(f, "textBoxSessionPassword").Text = password;
-                Control<TextBox>(f, "textBoxSessionAddress").Text = "http://127.0.0.1:1";
                 Harness.Call(f, "buttonSessionSave_Click", null, EventArgs.Empty);
             });
             return Settings.ServerSessions.Rows.Count > rows;
@@ -109,8 +108,12 @@ namespace WELVINEX.Tests
             Assert.True(SaveSession(fs, "alpha", "anna", "pass1234"));
             var row = (xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[Harness.SessionIndex("alpha")];
             Assert.Equal("pass1234", CryptorEngine.Decrypt(row.Pass, true));
-            Assert.Contains("alpha (http://127.0.0.1:1)", Control<ListBox>(fs, "listBoxSession").Items.Cast<string>());
+            Assert.Contains("alpha (http://media-gallery.example/server)", Control<ListBox>(fs, "listBoxSession").Items.Cast<string>());
             Assert.Contains("alpha", Control<ComboBox>(fs, "comboBoxAutostart").Items.Cast<string>());
+            // The address box is read-only: a later session is saved with the address it still shows.
+            Assert.True(SaveSession(fs, "beta", "anna", "pass1234"));
+            Assert.Equal(row.Address, ((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[Harness.SessionIndex("beta")]).Address);
+            Assert.Contains("beta (http://media-gallery.example/server)", Control<ListBox>(fs, "listBoxSession").Items.Cast<string>());
 
             Assert.False(SaveSession(fs, "alpha", "bob", "pass1234"));
             Assert.NotEqual("", Error(fs, "textBoxSessionName"));
