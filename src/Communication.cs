@@ -142,7 +142,7 @@ namespace WELVINEX
             clientAddress = projAdr;
             service = new WebClient();
             authentificate = false;
-            AddrRegEx = new Regex(@"(image|video)(/|\\)(glitch\\|glitch/)?([0-9]{7}).(jpg|png|gif|flv)");
+            AddrRegEx = new Regex(@"^(image|video)(/|\\)(glitch\\|glitch/)?([0-9]{7})\.(jpg|png|gif|flv)$");
             IsImage = new Regex(@"(jpg|png|gif)$");
             IsGlitchable = new Regex(@"(jpg|gif)$");
         }
@@ -228,7 +228,7 @@ namespace WELVINEX
                         ReportServerStatics(serverName, serverLocation, serverVersion, clientName, clientLocation);
                         // Starts the sync thread only on the first success, so a later logon does
                         // not start a second loop.
-                        if (authentificate == false)
+                        if (syncThread == null)
                         {
                             syncThread = new Thread(Sync);
                             syncThread.Name = String.Format("Thread_Sync");
@@ -351,8 +351,7 @@ namespace WELVINEX
                     else
                         timestamp++;
 
-                    // Assumes GetXML returned exactly one ServerVariables row; an empty table
-                    // throws here and is not caught, which ends this thread.
+                    // GetXML has returned false for a list without a ServerVariables row.
                     ServerResponse.ServerVariablesRow SVR = (ServerResponse.ServerVariablesRow)flashXML.ServerVariables.Rows[0];
                     karma = SVR.Karma;
                     this.totalUploaded = Convert.ToInt32(SVR.TotalFiles);
@@ -545,7 +544,10 @@ namespace WELVINEX
 
                     // The reply body is read as the new relative path on the server, for example
                     // "image/1234567.jpg".
-                    byte[] XML = service.UploadFile(serverAdress + "/SaveFile.php", null, path);
+                    // A network error counts as a failed attempt; the file stays in the temp folder.
+                    byte[] XML;
+                    try { XML = service.UploadFile(serverAdress + "/SaveFile.php", null, path); }
+                    catch (System.Net.WebException) { XML = new byte[0]; }
 
                     string nextPath = "";
                     foreach (byte d in XML) nextPath += (char)d;
@@ -637,7 +639,7 @@ namespace WELVINEX
                 flashXML.Clear();
                 flashXML.ReadXml(mem);
 
-                return true;
+                return flashXML.ServerVariables.Rows.Count != 0;
             }
             catch (Exception)
             {
