@@ -65,7 +65,7 @@ using System.Runtime.CompilerServices;
         // Ve Vienne je občasný bug, že dochází
         // k vymazání přípony .jpg - proto zde
         // vyřešena stejná vec jiným způsobem
-        Regex IsWhatThe = new System.Text.RegularExpressions.Regex(@"(.jpg|.png|.gif|.3gp|.mp4).+$");
+        Regex IsWhatThe = new System.Text.RegularExpressions.Regex(@"\.(jpg|png|gif|3gp|mp4).$");
         
         private int numThreads = 5;
 
@@ -116,9 +116,10 @@ using System.Runtime.CompilerServices;
 
         public void Stop()
         {
+            // Stopping the listener ends the workers' loop.
+            ol.Stop();
             for(int i = 0; i < numThreads; i++)
             {
-                vlakna[i].Suspend();
                 vlakna[i].Interrupt();
             }
             threadsStarted = false;
@@ -149,6 +150,8 @@ using System.Runtime.CompilerServices;
                 }
                 catch (Exception)
                 {
+                    btDeviceFound = false;
+                    this.deviceInfoChangeHandler.Invoke(false);
                     Logging.LogError("BT", "Bluetooth device lost while connecting");
                 }
             }
@@ -179,6 +182,7 @@ using System.Runtime.CompilerServices;
             }
             try
             {
+                if (threadsStarted) Stop();
                 radio.Mode = InTheHand.Net.Bluetooth.RadioMode.Connectable;
                 ol = new AdvancedObexListener(InTheHand.Net.ObexTransport.Bluetooth);
                 ol.Start();
@@ -186,10 +190,11 @@ using System.Runtime.CompilerServices;
             }
             catch (Exception ex)
             {
+                btDeviceFound = false;
                 Logging.LogError("Bluetooth", ex.Message);
             }
             Start();
-            return true;
+            return btDeviceFound;
         }
 
         public void Monitor()
@@ -323,8 +328,9 @@ using System.Runtime.CompilerServices;
                 }
                 catch (Exception ex)
                 {
+                    // One failed transfer doesn't end the worker; a stopped listener ends the loop.
                     Logging.LogError("BT", ex.Message);
-                    break;
+                    continue;
                 }
 
             }

@@ -29,11 +29,12 @@ using System.Threading;
             {
                 DateTime CT = fi.CreationTime;
 
-                if (CT.Date < DateTime.Now.AddHours(-48))
+                if (CT < DateTime.Now.AddHours(-48))
                 {
                     Logging.LogInfo("CLEANER", "Deleting old image " + fi.Name);
                     try { fi.Delete(); }
                     catch (System.IO.IOException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
+                    catch (System.UnauthorizedAccessException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
                 }
             }
 
@@ -43,11 +44,12 @@ using System.Threading;
             foreach (System.IO.FileInfo fi in Files)
             {
                 DateTime CT = fi.CreationTime;
-                if (CT.Date < DateTime.Now.AddHours(-48))
+                if (CT < DateTime.Now.AddHours(-48))
                 {
                     Logging.LogInfo("CLEANER", "Deleting old video " + fi.Name);
                     try { fi.Delete(); }
                     catch (System.IO.IOException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
+                    catch (System.UnauthorizedAccessException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
                 }
             }
 
@@ -57,11 +59,12 @@ using System.Threading;
             foreach (System.IO.FileInfo fi in Files)
             {
                 DateTime CT = fi.CreationTime;
-                if (CT.Date < DateTime.Now.AddHours(-48))
+                if (CT < DateTime.Now.AddHours(-48))
                 {
                     Logging.LogInfo("CLEANER", "Deleting old temporary media " + fi.Name);
                     try { fi.Delete(); }
                     catch (System.IO.IOException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
+                    catch (System.UnauthorizedAccessException) { Logging.LogWarning("CLEAN", "File " + fi.Name + " deletion failed, may be next time.."); }
                 }
             }
         }

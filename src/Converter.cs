@@ -136,6 +136,7 @@ namespace WELVINEX
                         // mazem data
                         Logging.LogError("CONV", "Conversion failed - sorry");
                         CleanFiles();
+                        this.finishedHandler.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
                     }
                 }
                 else
@@ -143,6 +144,7 @@ namespace WELVINEX
                     // mazem data
                     CleanFiles();
                     Logging.LogError("CONV", "Conversion failed");
+                    this.finishedHandler.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
                 }
             }
         }

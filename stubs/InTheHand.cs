@@ -99,6 +99,13 @@ namespace InTheHand.Net
             listener.Start();
         }
 
+        /// <summary>Stops listening: a thread waiting in GetHeaders gets an exception.</summary>
+        public void Stop()
+        {
+            if (listener != null) listener.Stop();
+            listener = null;
+        }
+
         /// <summary>Waits for the next push and gives its name and announced size.</summary>
         public BTFileInfo GetHeaders()
         {

@@ -77,16 +77,46 @@ namespace WELVINEX.Tests
             string photo = Harness.MakeMedia("cut.jpg", "-f lavfi -i testsrc=size=320x240 -frames:v 1");
             string clip = Path.Combine(Path.GetTempPath(), "long.mp4");
             File.WriteAllText(clip, "not sent");
+            string broken = Path.Combine(Path.GetTempPath(), "broken.jpg");
+            File.WriteAllText(broken, "no picture");
 
             Assert.Equal("DENY", Harness.Push(program.ObexPort, text, "Anna"));
             Assert.Equal("DENY", Harness.Push(program.ObexPort, photo, "Anna", "3000001"));
             Assert.Equal("DENY", Harness.Push(program.ObexPort, clip, "Anna", "10000001"));
             Assert.Equal("ACCEPT", Harness.Push(program.ObexPort, photo, "Anna", (new System.IO.FileInfo(photo).Length + 100).ToString()));
+            Assert.Equal("ACCEPT", Harness.Push(program.ObexPort, broken, "Anna"));
 
             Harness.WaitFor(() => Devices().Contains("! nsa-cut.jpg (unfinished or currupted)"), "the unfinished push");
             Assert.Contains("? note.txt (unknown type)", Devices());
             Assert.Contains("? nsa-cut.jpg", Devices());
             Assert.Contains("? long.mp4", Devices());
+            // A picture that can't be converted is listed as such, and not sent.
+            Harness.WaitFor(() => Devices().Contains("? broken.jpg (unknown type)"), "the failed conversion");
+        }
+
+        [Fact]
+        public void WorkersOutliveABadPushAndStartAgainWhenTheRadioComesBack()
+        {
+            var bt = Harness.Get<BlueTooth>(program.Main, "bt");
+            using (var phone = new System.Net.Sockets.TcpClient("127.0.0.1", program.ObexPort))
+                phone.GetStream().WriteByte((byte)'\n');
+            Harness.WaitFor(() => Harness.Items(program.Main, "listBoxLog").Any(i => i.Contains("Malformed push header")), "the bad push");
+            System.Threading.Thread[] workers = Harness.Get<System.Threading.Thread[]>(bt, "vlakna");
+            Assert.All(workers, t => Assert.False(t.Join(500)));
+
+            // The radio goes: the workers end. It comes back: new ones serve the pushes.
+            Harness.OnUi(program.Main, () =>
+            {
+                Environment.SetEnvironmentVariable("OBEX_PORT", null);
+                bt.KontrolaBT_Tick(null, EventArgs.Empty);
+                Environment.SetEnvironmentVariable("OBEX_PORT", program.ObexPort.ToString());
+            });
+            Assert.All(workers, t => Assert.True(t.Join(5000)));
+            Harness.OnUi(program.Main, () => bt.KontrolaBT_Tick(null, EventArgs.Empty));
+            Assert.Equal("Found", Harness.Text(program.Main, "labelClientInfo1Data"));
+            string text = Path.Combine(Path.GetTempPath(), "note.txt");
+            File.WriteAllText(text, "hello");
+            Assert.Equal("DENY", Harness.Push(program.ObexPort, text, "Anna"));
         }
 
         [Fact]

@@ -83,6 +83,8 @@ namespace WELVINEX.Tests
                 File.WriteAllText(Harness.Media(kind + "/old.jpg"), "old");
                 File.SetLastWriteTime(Harness.Media(kind + "/old.jpg"), DateTime.Now.AddDays(-3));
                 File.WriteAllText(Harness.Media(kind + "/new.jpg"), "new");
+                File.WriteAllText(Harness.Media(kind + "/day.jpg"), "47 hours old");
+                File.SetLastWriteTime(Harness.Media(kind + "/day.jpg"), DateTime.Now.AddHours(-47));
             }
 
             Harness.Call(new Cleaner(Harness.Dir), "CleaningMate", (object)null);
@@ -91,7 +93,9 @@ namespace WELVINEX.Tests
             {
                 Assert.False(File.Exists(Harness.Media(kind + "/old.jpg")));
                 Assert.True(File.Exists(Harness.Media(kind + "/new.jpg")));
+                Assert.True(File.Exists(Harness.Media(kind + "/day.jpg")));
                 File.Delete(Harness.Media(kind + "/new.jpg"));
+                File.Delete(Harness.Media(kind + "/day.jpg"));
             }
         }
 
