@@ -461,6 +461,7 @@ namespace WELVINEX
         {
             fl = new Form_Logging();
             fl.ShowDialog();
+            fl.Dispose();
         }
 
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)

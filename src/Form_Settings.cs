@@ -85,13 +85,13 @@ namespace WELVINEX
 			this.trackBarDisplayBGColor.Value = Convert.ToInt32(Settings.UserSettings.BGColor);
 			if (Settings.UserSettings.MediaShowed > 100 || Settings.UserSettings.MediaShowed < 0)
 			{
-				Settings.UserSettings.BGColor = Settings.Default_MediaShowed;
+				Settings.UserSettings.MediaShowed = Settings.Default_MediaShowed;
 			}
 			this.numericUpDownMediaShowed.Value = Settings.UserSettings.MediaShowed;
 			// The swatch darkens in steps of 8 per track bar notch. The track bar goes up to 31,
 			// so the grey runs from 255 (white at 0) down to 7; at 10 it is 255 - 80 = 175.
 			this.panelDiasplaySeeColor.BackColor = Color.FromArgb(255 - 8 * this.trackBarDisplayBGColor.Value, 255 - 8 * this.trackBarDisplayBGColor.Value, 255 - 8 * this.trackBarDisplayBGColor.Value);
-			if (Settings.UserSettings.BGImageId > this.comboBoxDisplayBGImage.Items.Count || Settings.UserSettings.MediaShowed < 0)
+			if (Settings.UserSettings.BGImageId >= this.comboBoxDisplayBGImage.Items.Count || Settings.UserSettings.BGImageId < 0)
 			{
 				Settings.UserSettings.BGImageId = Settings.Default_BGImage;
 			}
@@ -119,7 +119,7 @@ namespace WELVINEX
 			this.cbStyles_SelectedIndexChanged(this, null);
 			// This runs after the style handler has refilled comboBoxDesigns, because that handler
 			// resets the selection to 0.
-			if (Settings.UserSettings.DesignId > this.comboBoxDesigns.Items.Count || Settings.UserSettings.DesignId < 0)
+			if (Settings.UserSettings.DesignId >= this.comboBoxDesigns.Items.Count || Settings.UserSettings.DesignId < 0)
 			{
 				Settings.UserSettings.DesignId = Settings.Default_DesignId;
 			}
@@ -228,6 +228,7 @@ namespace WELVINEX
 				if (this.comboBoxAutostart.SelectedIndex == this.listBoxSession.SelectedIndex)
 				{
 					this.comboBoxAutostart.SelectedIndex = -1;
+					Settings.UserSettings.AutoLoadSessionId = -1;
 					MessageBox.Show("Current autostart session has been deleted, please select a new one in Autostart tab", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				// All three removals use listBoxSession.SelectedIndex, so the list item has to go
@@ -254,9 +255,8 @@ namespace WELVINEX
 			Settings.UserSettings.LogErrors = this.checkBoxLogError.Checked;
 			Settings.UserSettings.LogInformations = this.checkBoxLogInfo.Checked;
 			Settings.UserSettings.BGColor = this.trackBarDisplayBGColor.Value;
-			// A non-zero combo index is stored even when the colour radio is checked. Id 0 is
-			// stored only when "-none-" is chosen with the colour radio checked.
-			if (this.radioButtonDisplayBGImage.Checked || this.comboBoxDisplayBGImage.SelectedIndex > 0)
+			// The image is stored only while the image radio is checked; otherwise id 0, the colour.
+			if (this.radioButtonDisplayBGImage.Checked && this.comboBoxDisplayBGImage.SelectedIndex > 0)
 			{
 				Settings.UserSettings.BGImageId = this.comboBoxDisplayBGImage.SelectedIndex;
 			}
@@ -445,7 +445,7 @@ namespace WELVINEX
 		{
 			bool @checked = this.checkBoxAutoEnable.Checked;
 			bool flag = Link.Exists(Environment.SpecialFolder.Startup, "Network Streetart");
-			string text = Path.GetDirectoryName(base.GetType().Assembly.CodeBase);
+			string text = Path.GetDirectoryName(base.GetType().Assembly.Location);
 			if (flag && !@checked)
 			{
 				Link.Update(Environment.SpecialFolder.Startup, Application.ExecutablePath, "Network Streetart", false, "-autostart", text);

@@ -64,12 +64,12 @@ namespace WELVINEX
                 try
                 {
                     sw.WriteLine(now + " ERR  " + sender + " " + msg);
+                    sw.Flush();
                 }
                 catch (Exception)
                 {
                     // ignore errors writing logs
                 }
-                sw.Flush();
             }
             logEntryHandlers('e', sender, msg);
         }
@@ -82,12 +82,12 @@ namespace WELVINEX
                 try
                 {
                     sw.WriteLine(now + " WARN  " + sender + " " + msg);
+                    sw.Flush();
                 }
                 catch (Exception)
                 {
                     // ignore errors writing logs
                 }
-                sw.Flush();
             }
             logEntryHandlers('w', sender, msg);
         }
@@ -100,12 +100,12 @@ namespace WELVINEX
                 try
                 {
                     sw.WriteLine(now + " INFO  " + sender + " " + msg);
+                    sw.Flush();
                 }
-                catch (NullReferenceException)
+                catch (Exception)
                 {
                     // ignore errors writing logs
                 }
-                sw.Flush();
             }
             logEntryHandlers('i', sender, msg);
         }

@@ -156,9 +156,34 @@ namespace WELVINEX.Tests
             });
             Assert.Equal(-1, Harness.SessionIndex("third"));
             Assert.Equal(-1, Control<ComboBox>(fs, "comboBoxAutostart").SelectedIndex);
-            // OK would store the cleared choice; the next dialog opens with it.
-            Settings.UserSettings.AutoLoadSessionId = -1;
-            Settings.Save();
+            // The cleared choice is kept without OK, so the next dialog opens with it.
+            Assert.Equal(-1, Settings.UserSettings.AutoLoadSessionId);
+            OpenSettings();
+        }
+
+        [Fact]
+        public void StoredValuesOutsideTheChoicesAreResetWhenTheDialogOpens()
+        {
+            var user = Settings.UserSettings;
+            string style = user.FlashStyle;
+            try
+            {
+                user.FlashStyle = "Mozaic";
+                user.MediaShowed = 200;
+                user.BGImageId = 2;
+                user.DesignId = 1;
+                OpenSettings();
+                Assert.Equal(Settings.Default_MediaShowed, user.MediaShowed);
+                Assert.Equal(Settings.Default_BGImage, user.BGImageId);
+                Assert.Equal(Settings.Default_DesignId, user.DesignId);
+            }
+            finally
+            {
+                user.FlashStyle = style;
+                user.MediaShowed = Settings.Default_MediaShowed;
+                user.BGImageId = Settings.Default_BGImage;
+                user.DesignId = Settings.Default_DesignId;
+            }
         }
 
         [Fact]
@@ -198,9 +223,12 @@ namespace WELVINEX.Tests
                     Control<CheckBox>(f, "checkBoxAutoEnable").Checked = true;
                     Control<CheckBox>(f, "checkBoxLogWarn").Checked = false;
                     Control<ComboBox>(f, "cbStyles").SelectedItem = "Frames";
+                    Control<ComboBox>(f, "comboBoxDisplayBGImage").SelectedIndex = 1;
+                    Control<RadioButton>(f, "radioButtonDisplayBGColor").Checked = true;
                     Harness.Call(f, "buttonOk_Click", null, EventArgs.Empty);
                 });
                 Settings.Init();
+                Assert.Equal(0, Settings.UserSettings.BGImageId);
                 Assert.True(Settings.UserSettings.Autostart);
                 Assert.False(Settings.UserSettings.LogWarnings);
                 Assert.Equal("Frames", Settings.UserSettings.FlashStyle);
