@@ -83,28 +83,29 @@ namespace WELVINEX.Tests
             File.WriteAllText(Path.Combine(faulty, "LogOn.php"), "<?php require __DIR__ . '/../LogOn.php';");
             File.WriteAllText(Path.Combine(faulty, "GetXML.php"), "<?php echo '<ServerResponse><File><Adress>image/0000001.jpg</Adress></File></ServerResponse>';");
             File.WriteAllText(Path.Combine(faulty, "SaveFile.php"), "<?php file_put_contents(__DIR__ . '/attempts', 'x', FILE_APPEND); http_response_code(500);");
+            string url = program.Server.Url + "/faulty", attempts = Path.Combine(faulty, "attempts");
             string dir = Path.Combine(Path.GetTempPath(), "nsa-client-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "media", "temp"));
+            string kept = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "media", "temp")).FullName, "kept.jpg");
             var conn = new Communication(dir);
             var states = new System.Collections.Concurrent.ConcurrentQueue<int>();
             conn.ReportServerStatics += delegate { };
             conn.XMLSync += states.Enqueue;
 
             // A failed logon between two that succeed leaves the one sync thread.
-            Assert.True(conn.LogOn("s", program.Server.Url + "/faulty", "demo", "demo1234"));
+            Assert.True(conn.LogOn("s", url, "demo", "demo1234"));
             var sync = Harness.Get<System.Threading.Thread>(conn, "syncThread");
-            Assert.False(conn.LogOn("s", program.Server.Url + "/faulty", "demo", "wrong-password"));
-            Assert.True(conn.LogOn("s", program.Server.Url + "/faulty", "demo", "demo1234"));
+            Assert.False(conn.LogOn("s", url, "demo", "wrong-password"));
+            Assert.True(conn.LogOn("s", url, "demo", "demo1234"));
             Assert.Same(sync, Harness.Get<System.Threading.Thread>(conn, "syncThread"));
             // A list without server variables is a failed fetch, and the sync goes on.
             Harness.WaitFor(() => states.Contains(-2), "a failed fetch");
             Assert.True(sync.IsAlive);
 
             // Every attempt of an upload that meets a server error is made, and the file stays.
-            File.WriteAllText(Path.Combine(dir, "media", "temp", "kept.jpg"), "photo");
+            File.WriteAllText(kept, "photo");
             conn.BGSender(new FileInfo("kept.jpg", "jpg", "00:11:22:33:44:55", "Anna"));
-            Harness.WaitFor(() => File.Exists(Path.Combine(faulty, "attempts")) && File.ReadAllText(Path.Combine(faulty, "attempts")) == "xxxxx", "five upload attempts");
-            Assert.True(File.Exists(Path.Combine(dir, "media", "temp", "kept.jpg")));
+            Harness.WaitFor(() => File.Exists(attempts) && File.ReadAllText(attempts) == "xxxxx", "five upload attempts");
+            Assert.True(File.Exists(kept));
         }
     }
 }
