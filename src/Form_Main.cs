@@ -453,7 +453,7 @@ namespace WELVINEX
 
         private void newEditToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fs.setPage2(2);
+            fs.setPage(2);
             fs.ShowDialog();
         }
 

@@ -20,13 +20,13 @@ namespace WELVINEX
 		/// </summary>
 		private int rowIndex;
 		
-		public event Form_Settings.SessionMenuUpdatedEventHandler SessionMenuUpdated;
+		public event SessionMenuUpdatedEventHandler SessionMenuUpdated;
 
 		
 		/// <summary>
 		/// Raised only on OK, after the settings are saved.
 		/// </summary>
-		public event Form_Settings.FlashSettingsUpdatedEventHandler FlashSettingsUpdated;
+		public event FlashSettingsUpdatedEventHandler FlashSettingsUpdated;
 		
 		public Form_Settings()
 		{
@@ -138,7 +138,7 @@ namespace WELVINEX
 		/// <summary>
 		/// An index at or beyond the tab count falls back to the first tab.
 		/// </summary>
-		public void setPage2(int num)
+		public void setPage(int num)
 		{
 			if (num >= this.tabControlSettings.TabCount)
 			{
@@ -155,7 +155,7 @@ namespace WELVINEX
 			this.textBoxSessionName_Validating(this, null);
 			this.textBoxSessionPassword_Validating(this, null);
 			this.textBoxSessionUsername_Validating(this, null);
-			bool flag = true;
+			bool nameFree = true;
 			// "Longer than 3" matches the four-character minimum in
 			// textBoxSessionPassword_Validating.
 			if (this.textBoxSessionName.Text.Length != 0 && this.textBoxSessionAddress.Text.Length != 0 && this.textBoxSessionUsername.Text.Length != 0 && this.textBoxSessionPassword.Text.Length > 3)
@@ -168,16 +168,16 @@ namespace WELVINEX
 					{
 						if (this.editing && this.textBoxSessionName.Text == this.tempName)
 						{
-							flag = true;
+							nameFree = true;
 							this.rowIndex = i;
 						}
 						else
 						{
-							flag = false;
+							nameFree = false;
 						}
 					}
 				}
-				if (!flag)
+				if (!nameFree)
 				{
 					this.error.SetError(this.textBoxSessionName, "Připojení se stejným názvem již existuje");
 				}
@@ -339,10 +339,10 @@ namespace WELVINEX
 			{
 				this.rowIndex = selectedIndex;
 				this.editing = true;
-				// tempName ends up holding the row's stored name. Save uses it so an edited row
-				// may keep its own name without counting as a duplicate.
-				this.tempName = (this.buttonSessionSave.Text = "Update");
-				this.tempName = (this.textBoxSessionName.Text = ((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[selectedIndex]).Name);
+				// tempName holds the row's stored name. Save uses it so an edited row may keep its
+				// own name without counting as a duplicate.
+				this.buttonSessionSave.Text = "Update";
+				this.tempName = this.textBoxSessionName.Text = ((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[selectedIndex]).Name;
 				this.textBoxSessionAddress.Text = ((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[selectedIndex]).Address;
 				this.textBoxSessionPassword.Text = CryptorEngine.Decrypt(((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[selectedIndex]).Pass, true);
 				this.textBoxSessionUsername.Text = ((xmlSettings.ServerSessionsRow)Settings.ServerSessions.Rows[selectedIndex]).User;
@@ -355,72 +355,72 @@ namespace WELVINEX
 		/// </summary>
 		public string RGBtoHEX(int Value)
 		{
-			int num = Value / 16;
-			int num2 = Value % 16;
-			string text = null;
-			if (num >= 10)
+			int high = Value / 16;
+			int low = Value % 16;
+			string hex = null;
+			if (high >= 10)
 			{
-				if (num == 10)
+				if (high == 10)
 				{
-					text = "A";
+					hex = "A";
 				}
-				if (num == 11)
+				if (high == 11)
 				{
-					text = "B";
+					hex = "B";
 				}
-				if (num == 12)
+				if (high == 12)
 				{
-					text = "C";
+					hex = "C";
 				}
-				if (num == 13)
+				if (high == 13)
 				{
-					text = "D";
+					hex = "D";
 				}
-				if (num == 14)
+				if (high == 14)
 				{
-					text = "E";
+					hex = "E";
 				}
-				if (num == 15)
+				if (high == 15)
 				{
-					text = "F";
+					hex = "F";
 				}
 			}
 			else
 			{
-				text = num.ToString();
+				hex = high.ToString();
 			}
-			if (num2 >= 10)
+			if (low >= 10)
 			{
-				if (num2 == 10)
+				if (low == 10)
 				{
-					text += "A";
+					hex += "A";
 				}
-				if (num2 == 11)
+				if (low == 11)
 				{
-					text += "B";
+					hex += "B";
 				}
-				if (num2 == 12)
+				if (low == 12)
 				{
-					text += "C";
+					hex += "C";
 				}
-				if (num2 == 13)
+				if (low == 13)
 				{
-					text += "D";
+					hex += "D";
 				}
-				if (num2 == 14)
+				if (low == 14)
 				{
-					text += "E";
+					hex += "E";
 				}
-				if (num2 == 15)
+				if (low == 15)
 				{
-					text += "F";
+					hex += "F";
 				}
 			}
 			else
 			{
-				text += num2.ToString();
+				hex += low.ToString();
 			}
-			return text;
+			return hex;
 		}
 		
 		private void checkBoxAutoEnable_CheckedChanged(object sender, EventArgs e)
@@ -443,31 +443,29 @@ namespace WELVINEX
 		/// </summary>
 		private void SetupAutostart()
 		{
-			bool @checked = this.checkBoxAutoEnable.Checked;
-			bool flag = Link.Exists(Environment.SpecialFolder.Startup, "Network Streetart");
-			string text = Path.GetDirectoryName(base.GetType().Assembly.Location);
-			if (flag && !@checked)
+			bool enable = this.checkBoxAutoEnable.Checked;
+			bool linkExists = Link.Exists(Environment.SpecialFolder.Startup, "Network Streetart");
+			string workingDirectory = Path.GetDirectoryName(base.GetType().Assembly.Location);
+			if (linkExists && !enable)
 			{
-				Link.Update(Environment.SpecialFolder.Startup, Application.ExecutablePath, "Network Streetart", false, "-autostart", text);
+				Link.Update(Environment.SpecialFolder.Startup, Application.ExecutablePath, "Network Streetart", false, "-autostart", workingDirectory);
 			}
-			if (!flag && @checked)
+			if (!linkExists && enable)
 			{
-				Link.Update(Environment.SpecialFolder.Startup, Application.ExecutablePath, "Network Streetart", true, "-autostart", text);
+				Link.Update(Environment.SpecialFolder.Startup, Application.ExecutablePath, "Network Streetart", true, "-autostart", workingDirectory);
 			}
 		}
 
 		private void cbStyles_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = (string)this.cbStyles.SelectedItem;
+			string style = (string)this.cbStyles.SelectedItem;
 			this.comboBoxDesigns.Items.Clear();
-			if (text != null)
+			if (style != null)
 			{
-				if (text == "Frames")
+				if (style == "Frames")
 				{
-					FrameColors[] framedesigns = MyColor.framedesigns;
-					for (int i = 0; i < framedesigns.Length; i++)
+					foreach (FrameColors frameColors in MyColor.framedesigns)
 					{
-						FrameColors frameColors = framedesigns[i];
 						this.comboBoxDesigns.Items.Add(frameColors.name);
 					}
 					this.comboBoxDesigns.Enabled = true;
@@ -479,12 +477,10 @@ namespace WELVINEX
 					}
 					this.numericUpDownMediaShowed.Enabled = true;
 				} 
-				else if (text == "Mozaic") 
+				else if (style == "Mozaic") 
 				{
-					FrameColors[] defaultdesigns = MyColor.defaultdesigns;
-					for (int j = 0; j < defaultdesigns.Length; j++)
+					foreach (FrameColors frameColors in MyColor.defaultdesigns)
 					{
-						FrameColors frameColors = defaultdesigns[j];
 						this.comboBoxDesigns.Items.Add(frameColors.name);
 					}
 					this.comboBoxDesigns.Enabled = false;
@@ -492,12 +488,10 @@ namespace WELVINEX
 					this.numericUpDownMediaShowed.Value = 12m;
 					this.numericUpDownMediaShowed.Enabled = false;
 				}
-				else if (text == "Media Fullscreen") 
+				else if (style == "Media Fullscreen") 
 				{
-					FrameColors[] defaultdesigns2 = MyColor.defaultdesigns;
-					for (int k = 0; k < defaultdesigns2.Length; k++)
+					foreach (FrameColors frameColors in MyColor.defaultdesigns)
 					{
-						FrameColors frameColors = defaultdesigns2[k];
 						this.comboBoxDesigns.Items.Add(frameColors.name);
 					}
 					this.comboBoxDesigns.Enabled = false;
