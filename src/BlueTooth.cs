@@ -12,47 +12,16 @@ using System.Drawing.Text;
     using InTheHand.Net;
     using InTheHand.Net.Bluetooth;
     using System.IO;
-using System.Runtime.CompilerServices;
 
     // AdvancedOBEXListener
     class BlueTooth
     {
         #region definice delegatu
         public delegate void NewFileEventHandler(FileInfo file);
-        private NewFileEventHandler newFileHandler;
-
-        public event NewFileEventHandler NewFile
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.newFileHandler = (NewFileEventHandler)System.Delegate.Combine(this.newFileHandler, value);
-            }
-
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.newFileHandler = (NewFileEventHandler)System.Delegate.Remove(this.newFileHandler, value);
-            }
-        }
+        public event NewFileEventHandler NewFile;
 
         public delegate void BTDeviceInfoChangeEventHandler(bool status);
-        private BTDeviceInfoChangeEventHandler deviceInfoChangeHandler;
-
-        public event BTDeviceInfoChangeEventHandler BTDeviceInfoChange
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.deviceInfoChangeHandler = (BTDeviceInfoChangeEventHandler)System.Delegate.Combine(this.deviceInfoChangeHandler, value);
-            }
-
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.deviceInfoChangeHandler = (BTDeviceInfoChangeEventHandler)System.Delegate.Remove(this.deviceInfoChangeHandler, value);
-            }
-        }
+        public event BTDeviceInfoChangeEventHandler BTDeviceInfoChange;
         public delegate void crossThreadDelegate(object sender, ConvertFinishedEventArgs e);
         #endregion
         
@@ -97,7 +66,7 @@ using System.Runtime.CompilerServices;
 
         public void Start()
         {
-            this.deviceInfoChangeHandler.Invoke(btDeviceFound);
+            BTDeviceInfoChange.Invoke(btDeviceFound);
             if (btDeviceFound)
             {
                 vlakna = new Thread[numThreads];
@@ -131,7 +100,7 @@ using System.Runtime.CompilerServices;
             if (BluetoothRadio.PrimaryRadio == null && btDeviceFound)
             {
                 btDeviceFound = false;
-                this.deviceInfoChangeHandler.Invoke(false);
+                BTDeviceInfoChange.Invoke(false);
                 Logging.LogWarning("BT", "BlueTooth device not available");
                 Stop();
                 return;
@@ -139,7 +108,7 @@ using System.Runtime.CompilerServices;
             if (BluetoothRadio.PrimaryRadio != null && !btDeviceFound)
             {
                 btDeviceFound = true;
-                this.deviceInfoChangeHandler.Invoke(true);
+                BTDeviceInfoChange.Invoke(true);
                 try
                 {
                     br = BluetoothRadio.PrimaryRadio;
@@ -151,7 +120,7 @@ using System.Runtime.CompilerServices;
                 catch (Exception)
                 {
                     btDeviceFound = false;
-                    this.deviceInfoChangeHandler.Invoke(false);
+                    BTDeviceInfoChange.Invoke(false);
                     Logging.LogError("BT", "Bluetooth device lost while connecting");
                 }
             }
@@ -239,7 +208,7 @@ using System.Runtime.CompilerServices;
                     {
                         // ukonci prijem lepe je poslat uzivateli message UNDEFINED TYPE
                         ol.Deny();
-                        newFileHandler.Invoke(new FileInfo(header.FileName, "???", mac, sender));
+                        NewFile.Invoke(new FileInfo(header.FileName, "???", mac, sender));
                         Logging.LogInfo("BT", "New rejected file " + header.FileName);
                         continue;
                     }
@@ -249,13 +218,13 @@ using System.Runtime.CompilerServices;
                         if (isImage && header.FileSize > imageMaxSize)
                         {
                             ol.Deny();
-                            newFileHandler.Invoke(new FileInfo(header.FileName, "BIG", mac, sender));
+                            NewFile.Invoke(new FileInfo(header.FileName, "BIG", mac, sender));
                             Logging.LogInfo("BT", "Oversized image (" + header.FileSize + ", max " + imageMaxSize + ") " + header.FileName);
                         }
                         else if (isVideo && header.FileSize > videoMaxSize)
                         {
                             ol.Deny();
-                            newFileHandler.Invoke(new FileInfo(header.FileName, "BIG", mac, sender));
+                            NewFile.Invoke(new FileInfo(header.FileName, "BIG", mac, sender));
                             Logging.LogInfo("BT", "Oversized video (" + header.FileSize + ", max " + videoMaxSize + ") " + header.FileName);
                         }
                         else
@@ -280,7 +249,7 @@ using System.Runtime.CompilerServices;
                             }
                             if (req.ContentLength64 != req.InputStream.Length)
                             {
-                                newFileHandler.Invoke(new FileInfo(header.FileName, "!!!", mac, sender)); // rejected
+                                NewFile.Invoke(new FileInfo(header.FileName, "!!!", mac, sender)); // rejected
                                 Logging.LogWarning("BT", "Unfinished file " + header.FileName);
                             }
                             else if (fileName.EndsWith(".3gp") || fileName.EndsWith(".mp4"))
@@ -308,7 +277,7 @@ using System.Runtime.CompilerServices;
                                 // takze vytvorim male png, z nej malou jpg a z ni vyexportuju fix
                                 req.WriteFile(tp + fileName + "_original");
                                 CreateThumbnail(tp + fileName);
-                                newFileHandler.Invoke(new FileInfo(fileName, "png", mac, sender));
+                                NewFile.Invoke(new FileInfo(fileName, "png", mac, sender));
                             }
                             else if (fileName.EndsWith(".gif"))
                             {
@@ -320,7 +289,7 @@ using System.Runtime.CompilerServices;
                             }
                             else
                             {
-                                newFileHandler.Invoke(new FileInfo(fileName, "???", mac, sender));
+                                NewFile.Invoke(new FileInfo(fileName, "???", mac, sender));
                                 Logging.LogInfo("BT", "New supported but not implemented file " + fileName);
                             }
                         }
@@ -344,11 +313,11 @@ using System.Runtime.CompilerServices;
 
             if (img.Height > img.Width)
             {
-                height = imgSize; width = (int)(img.Width * (float)(((float)imgSize / (float)img.Height)));
+                height = imgSize; width = (int)(img.Width * ((float)imgSize / img.Height));
             }
             else
             {
-                width = imgSize; height = (int)(img.Height * (float)(((float)imgSize / (float)img.Width)));
+                width = imgSize; height = (int)(img.Height * ((float)imgSize / img.Width));
             }
 
             Image thumb = img.GetThumbnailImage(width, height,
@@ -368,12 +337,12 @@ using System.Runtime.CompilerServices;
         {
             if (e.Created)
             {
-                newFileHandler.Invoke(fi);
+                NewFile.Invoke(fi);
             }
             else
             {
                 fi.Extension = "???";
-                newFileHandler.Invoke(fi);
+                NewFile.Invoke(fi);
             }
         }
     }

@@ -4,8 +4,7 @@ namespace WELVINEX
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
-    using System.Runtime.CompilerServices;
-    using System.Windows.Forms;
+        using System.Windows.Forms;
 
     public class ConvertFinishedEventArgs : EventArgs
     {
@@ -49,27 +48,12 @@ namespace WELVINEX
         private int glitchLevel = 2;
 
         public delegate void ProcessFinishedEventHandler(object sender, ConvertFinishedEventArgs e, FileInfo fi);
-        private ProcessFinishedEventHandler finishedHandler;
-
-        public event ProcessFinishedEventHandler Finished
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.finishedHandler = (ProcessFinishedEventHandler)System.Delegate.Combine(this.finishedHandler, value);
-            }
-
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.finishedHandler = (ProcessFinishedEventHandler)System.Delegate.Remove(this.finishedHandler, value);
-            }
-        }
+        public event ProcessFinishedEventHandler Finished;
         bool created;
 
         private string outputFilename;
         private FileInfo fi;
-        private string originaFilePath;
+        private string originalFilePath;
         private int step;
         private bool isImage;
 
@@ -136,7 +120,7 @@ namespace WELVINEX
                         // mazem data
                         Logging.LogError("CONV", "Conversion failed - sorry");
                         CleanFiles();
-                        this.finishedHandler.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
+                        this.Finished.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
                     }
                 }
                 else
@@ -144,7 +128,7 @@ namespace WELVINEX
                     // mazem data
                     CleanFiles();
                     Logging.LogError("CONV", "Conversion failed");
-                    this.finishedHandler.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
+                    this.Finished.Invoke(this, new ConvertFinishedEventArgs(((Process)sender).ExitCode, "failed", false), fi);
                 }
             }
         }
@@ -154,7 +138,7 @@ namespace WELVINEX
             // vycistit pracovni soubory
             try
             {
-                if (File.Exists(outputFilename)) File.Delete(originaFilePath);
+                if (File.Exists(outputFilename)) File.Delete(originalFilePath);
                 if (File.Exists(outputFilename + ".avi")) File.Delete(outputFilename + ".avi");
                 if (File.Exists(outputFilename + ".original")) File.Delete(outputFilename + ".original");
             }
@@ -182,7 +166,7 @@ namespace WELVINEX
             this.fi.Extension = "flv";
             this.fi.Filename += ".flv";
             this.outputFilename = outputfilename;
-            originaFilePath = filename;
+            originalFilePath = filename;
 
             this.proc.StartInfo.FileName = "ffmpeg.exe";
             this.proc.StartInfo.Arguments = "-i \"" + filename + "\" -ar 44100 -f avi -vcodec mjpeg -y \"" + outputfilename + "\"";
@@ -212,7 +196,7 @@ namespace WELVINEX
         {
             this.isImage = true;
             this.fi = fi;
-            originaFilePath = filename;
+            originalFilePath = filename;
             proc1 = new Process();
             proc1.Exited += new EventHandler(proc_Exited);
             proc1.OutputDataReceived += new DataReceivedEventHandler(proc_OutputDataReceived);
@@ -244,7 +228,7 @@ namespace WELVINEX
             //prvni krok - glitch
             if (this.isImage)
             {
-                this.finishedHandler.Invoke(this, new ConvertFinishedEventArgs(0, "image convert ok...", true), fi);
+                this.Finished.Invoke(this, new ConvertFinishedEventArgs(0, "image convert ok...", true), fi);
             }
             else
             {
@@ -318,7 +302,7 @@ namespace WELVINEX
                 {
                     // smazat nepotrebne soubory..
                     CleanFiles();
-                    this.finishedHandler.Invoke(this,
+                    this.Finished.Invoke(this,
                                     new ConvertFinishedEventArgs(this.proc.ExitCode, "done",
                                                                     File.Exists(outputFilename)), fi);
                 }
