@@ -317,15 +317,15 @@ namespace WELVINEX
                 // for logon. Positive values are the seconds until the next fetch.
                 XMLSync(-1);
                 mut.WaitOne();
-                bool l = authentificate;
+                bool loggedOn = authentificate;
                 mut.ReleaseMutex();
-                while (!l)
+                while (!loggedOn)
                 {
                     XMLSync(-3);
                     // Polls every syncFrequency * 500 ms, which is 5 s with the default of 10.
                     Thread.Sleep(syncFrequency * 500);
                     mut.WaitOne();
-                    l = authentificate;
+                    loggedOn = authentificate;
                     mut.ReleaseMutex();
                 }
                 mut.WaitOne();
@@ -535,8 +535,8 @@ namespace WELVINEX
                     // Takes the text after the last dot as the type. A name without a dot sends
                     // the whole name.
                     for (; i > 0 && file[i - 1] != '.'; i--) ;
-                    string exstension = file.Substring(i, file.Length - i);
-                    service.QueryString.Add("type", exstension);
+                    string extension = file.Substring(i, file.Length - i);
+                    service.QueryString.Add("type", extension);
 
 
                     string path = clientAddress + "\\media\\temp\\" + file;
@@ -557,7 +557,7 @@ namespace WELVINEX
                         string file2 = clientAddress + "\\media\\" + nextPath;
                         // Raised before the local move, so listeners learn of the file even if the
                         // move fails with an IOException.
-                        NewSentFile(new FileInfo(nextPath, exstension, mac, from));
+                        NewSentFile(new FileInfo(nextPath, extension, mac, from));
 
                         // A file already at the target is replaced, because File.Move fails if the
                         // target exists.
@@ -567,10 +567,9 @@ namespace WELVINEX
 
                         if (IsGlitchable.IsMatch(fi.Filename))
                         {
-                            string[] tab = new string[2];
                             // Assumes exactly one '/' in the returned path, as AddrRegEx allows
                             // for non-glitch paths; tab[1] is the file name.
-                            tab = nextPath.Split('/');
+                            string[] tab = nextPath.Split('/');
                             string glitchFileName = tab[0] + "/glitch/" + tab[1];
                             file1 = clientAddress + "\\media\\temp\\glitch\\" + fi.Filename;
                             file2 = clientAddress + "/media/" + glitchFileName;
