@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Configuration;
 using System.Security.Cryptography;
 
 
@@ -12,8 +11,6 @@ namespace WELVINEX
         {
             byte[] keyArray;
             byte[] toEncryptArray = UnicodeEncoding.UTF8.GetBytes(toEncrypt);
-
-            AppSettingsReader settingsReader = new AppSettingsReader();
 
             string key = "PLACEHOLDER_ENCRYPTION_KEY";
             
@@ -42,7 +39,6 @@ namespace WELVINEX
             byte[] keyArray;
             byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-            AppSettingsReader settingsReader = new AppSettingsReader();
             string key = "PLACEHOLDER_ENCRYPTION_KEY";
 
             if (useHashing)

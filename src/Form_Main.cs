@@ -177,7 +177,6 @@ namespace WELVINEX
         {
             conn.TryLogOn = false;
             autostartCanceled = true;
-            conn.TryLogOn = false;
         }
 
         void conn_NewReceivedFile(string name)

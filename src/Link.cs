@@ -11,7 +11,7 @@ namespace WELVINEX
             DirectoryInfo dir = new DirectoryInfo(DirectoryPath);
             var link = new System.IO.FileInfo(LinkPathName);
 
-            string lnkPathName = string.Concat(new string[] { dir.FullName, @"\", link.Name, ".lnk" });
+            string lnkPathName = dir.FullName + @"\" + link.Name + ".lnk";
             System.IO.FileInfo fi = new System.IO.FileInfo(lnkPathName);
             return fi.Exists;
         }
@@ -43,7 +43,7 @@ namespace WELVINEX
             DirectoryInfo dir = new DirectoryInfo(DirectoryPath);
             var link = new System.IO.FileInfo(LinkPathName);
 
-            string lnkPathName = string.Concat(new string[] { dir.FullName, @"\", link.Name, ".lnk" });
+            string lnkPathName = dir.FullName + @"\" + link.Name + ".lnk";
             System.IO.FileInfo fi = new System.IO.FileInfo(lnkPathName);
 
             if (Create)

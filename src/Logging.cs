@@ -57,7 +57,7 @@ namespace WELVINEX
 
         public static void LogError(string sender, string msg)
         { 
-            string now = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " ==> ";
+            string now = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> ";
 
             if (fileOK && Settings.UserSettings.LogErrors)
             {
@@ -76,7 +76,7 @@ namespace WELVINEX
 
         public static void LogWarning(string sender, string msg)
         {            
-            string now = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " ==> ";            
+            string now = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> ";            
             if (fileOK && Settings.UserSettings.LogWarnings)
             {
                 try
@@ -94,7 +94,7 @@ namespace WELVINEX
 
         public static void LogInfo(string sender, string msg)
         {
-            string now = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " ==> ";
+            string now = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> ";
             if (fileOK && Settings.UserSettings.LogInformations)
             {
                 try
