@@ -82,7 +82,7 @@ namespace WELVINEX
 			{
 				Settings.UserSettings.BGColor = Settings.Default_BGColor;
 			}
-			this.trackBarDisplayBGColor.Value = Convert.ToInt32(Settings.UserSettings.BGColor);
+			this.trackBarDisplayBGColor.Value = Settings.UserSettings.BGColor;
 			if (Settings.UserSettings.MediaShowed > 100 || Settings.UserSettings.MediaShowed < 0)
 			{
 				Settings.UserSettings.MediaShowed = Settings.Default_MediaShowed;
