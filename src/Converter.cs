@@ -4,7 +4,7 @@ namespace WELVINEX
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
-        using System.Windows.Forms;
+    using System.Windows.Forms;
 
     public class ConvertFinishedEventArgs : EventArgs
     {
